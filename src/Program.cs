@@ -1,0 +1,11 @@
+namespace ConsoleApplication1
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Test.TestByConcepts();
+        }
+
+    }
+}
