@@ -166,7 +166,7 @@ namespace ConsoleApplication1
 
         public static void BuildDocumentTermMatrix(){
             StreamReader bowSr = new StreamReader("bag_of_words.txt", Encoding.UTF8);
-            StreamReader mergeSr = new StreamReader("merged_list.txt", Encoding.UTF8);
+            StreamReader mergeSr = new StreamReader("merge_bag_of_words.txt", Encoding.UTF8);
             StreamWriter dtmSw = new StreamWriter("document_term_matrix.txt", false, Encoding.UTF8);
 
             int docaCount = 60 + 1,  wordCount = 1494 + 1;
