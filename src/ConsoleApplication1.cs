@@ -169,10 +169,10 @@ namespace ConsoleApplication1
             StreamReader mergeSr = new StreamReader("merge_bag_of_words.txt", Encoding.UTF8);
             StreamWriter dtmSw = new StreamWriter("document_term_matrix.txt", false, Encoding.UTF8);
 
-            int docaCount = 60 + 1,  wordCount = 1494 + 1;
+            int docCount = 60 + 1,  wordCount = 1494 + 1;
 
-            String[][] dtm = new String[docaCount][];
-            for (int i = 0; i < docaCount; i++)
+            String[][] dtm = new String[docCount][];
+            for (int i = 0; i < docCount; i++)
                 dtm[i] = new String[wordCount];
 
 
@@ -186,13 +186,13 @@ namespace ConsoleApplication1
             dtm[0][0] = "DocNo";
 
             //ilk sutun docno
-            for (int i = 1; i < docaCount ; i++) {
+            for (int i = 1; i < docCount ; i++) {
                dtm[i][0] = "Doc" + i;
 
                
 
             }
-            for (int i = 1; i < docaCount ; i++) {
+            for (int i = 1; i < docCount ; i++) {
                 for (int j = 1; j < wordCount; j++) {
                     dtm[i][j] = "0";
                 }
@@ -213,7 +213,7 @@ namespace ConsoleApplication1
             }
 
 
-            for (int i = 0; i < docaCount; i++){
+            for (int i = 0; i < docCount; i++){
                 for (int j = 0; j < wordCount; j++)
                 {
 
