@@ -66,9 +66,9 @@ namespace ConsoleApplication1
             StreamReader rdr_cluster_numofmember = new StreamReader("cluster_numofmember.txt");
             StreamWriter wrt_documents_and_groups = new StreamWriter("documents_and_groups.txt", false, Encoding.UTF8);
 
-            int cluster_icerik_dokumegitim_sayisi = 101,no_of_doc=60;
-            int[][] cluster_numofmember = new int[cluster_icerik_dokumegitim_sayisi][];//0 dan  100 e kadar 
-            for (int i = 0; i < cluster_icerik_dokumegitim_sayisi; i++)
+            int no_of_cluster = 101,no_of_doc=60;
+            int[][] cluster_numofmember = new int[no_of_cluster][];//0 dan  100 e kadar 
+            for (int i = 0; i < no_of_cluster; i++)
                 cluster_numofmember[i] = new int[2];
 
             //Kelimelerin bulunduğu gruplarda kaç adet kelime var demiştik orası işaretlendi.
