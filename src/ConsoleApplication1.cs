@@ -66,8 +66,7 @@ namespace ConsoleApplication1
 
             for (int i = 0; i < word.Count; i++)
             {
-                String line2 = word[i].ToString() + "\t" + frequency[i].ToString();
-                writeStream.WriteLine(line2);
+                writeStream.WriteLine(word[i].ToString() + "\t" + frequency[i].ToString());
             }
 
 

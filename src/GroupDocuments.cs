@@ -13,7 +13,6 @@ namespace ConsoleApplication1
             StreamWriter wrt_word_and_group_no = new StreamWriter("docno_word_groups.txt", false, Encoding.UTF8);
 
             ArrayList temp_word_group_list = ReadGroups();
-            string searchResult;
 
             ArrayList docno_word_group_list = new ArrayList();
             while (rdr_wordList.EndOfStream != true)
@@ -21,8 +20,7 @@ namespace ConsoleApplication1
                 string[] temp_docno_word_group;
                 string str = rdr_wordList.ReadLine();
                 temp_docno_word_group = str.Split('\t');
-                searchResult = SearchWordsGroup(temp_docno_word_group[1], temp_word_group_list);
-                temp_docno_word_group[2] = searchResult;
+                temp_docno_word_group[2] = SearchWordsGroup(temp_docno_word_group[1], temp_word_group_list);
                 docno_word_group_list.Add(temp_docno_word_group);
                 
                 
@@ -159,7 +157,7 @@ namespace ConsoleApplication1
                     indexcount++;
                     docsgroups.RemoveAt((int)indexs[i]);
                 }
-                groupRatio.Add(group == 0 ? new double[2] : new double[2] { group, (double)indexcount / (double)cluster_numofmember[group][1] });
+                groupRatio.Add(group == 0 ? new double[2] : new double[2] { group, (double)indexcount / cluster_numofmember[group][1] });
 
             }
             return groupRatio;
