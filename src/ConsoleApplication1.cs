@@ -175,7 +175,7 @@ namespace ConsoleApplication1
                 dtm[i] = new String[wordCount];
 
 
-            //ilk satýrý word
+            //ilk satırı word
             for(int j = 1; !mergeSr.EndOfStream; j++){
                 dtm[0][j] = mergeSr.ReadLine().Split('\t')[0];
 
