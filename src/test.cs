@@ -141,12 +141,12 @@ namespace ConsoleApplication1
    
         public static void TestByConcepts()
         {
-            ArrayList groupsConcepts = ReturnConceptsOfDocuments();
+            ArrayList conceptsOfDocuments = ReturnConceptsOfDocuments();
             ArrayList conceptsOfKeyfile = ReturnConceptsOfKeyfiles();
             StreamWriter wrt_test_byconcepts = new StreamWriter("test_by_concepts/test_by_concepts.txt", false, System.Text.Encoding.UTF8);
             for (int i = 1; i <= 60; i++)
             {
-                ArrayList concepts_of_doc = ReadConceptsOfFile(i.ToString(), groupsConcepts);
+                ArrayList concepts_of_doc = ReadConceptsOfFile(i.ToString(), conceptsOfDocuments);
                 ArrayList concepts_of_keyfile = ReadConceptsOfFile(i.ToString(), conceptsOfKeyfile);
                 double concept_success_doc_numofkey = CompareConceptsOfDocAndKey(concepts_of_doc, concepts_of_keyfile);
                 double concept_success_rate = concept_success_doc_numofkey / concepts_of_keyfile.Count;
@@ -185,10 +185,10 @@ namespace ConsoleApplication1
 
         private static ArrayList ReturnConceptsOfDocuments()
         {
-            StreamReader rdr_groupsConcepts = new StreamReader("test_by_concepts/concepts_of_documents.txt", Encoding.UTF8);
+            StreamReader rdr_conceptsOfDocuments = new StreamReader("test_by_concepts/concepts_of_documents.txt", Encoding.UTF8);
             ArrayList list = new ArrayList();
-            while (rdr_groupsConcepts.EndOfStream != true)
-                list.Add(rdr_groupsConcepts.ReadLine().Split('\t'));
+            while (rdr_conceptsOfDocuments.EndOfStream != true)
+                list.Add(rdr_conceptsOfDocuments.ReadLine().Split('\t'));
             return list;
 
         }
